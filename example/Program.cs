@@ -1,4 +1,4 @@
-// The start: plays the engine's part for one pad, a frame for each touch after the first.
+// The start: plays the engine for one pad, a frame per touch after the first.
 using System;
 using System.Linq;
 using UnityEngine;

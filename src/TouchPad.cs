@@ -69,7 +69,16 @@ public class TouchPad : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
 		IsDrag = true;
 		DraggedIdSwipeObject = gameObject.GetInstanceID();
 		EventDataID = eventData.pointerId;
-		EventDataLastPosition = Input.touches[EventDataID].position;
+		EventDataLastPosition = TouchPosition();
+	}
+
+	private Vector2 TouchPosition()
+	{
+		foreach(Touch touch in Input.touches)
+		{
+			if(touch.fingerId == EventDataID) return touch.position;
+		}
+		return Input.mousePosition;
 	}
 
 	private void LateUpdate()
@@ -84,13 +93,13 @@ public class TouchPad : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
 		if(DraggedIdSwipeObject!=gameObject.GetInstanceID())return;
 
 		Vector2 delta = EventDataLastPosition;
-		delta = Input.touches[EventDataID].position - EventDataLastPosition;
+		delta = TouchPosition() - EventDataLastPosition;
 		// Dividing by the screen size makes the delta a fraction of the screen, independent of
 		// resolution.
 		delta.x /= Screen.width;
 		delta.y /= Screen.height;
 		// Taken after the delta so the next frame measures only its own movement.
-		EventDataLastPosition = Input.touches[EventDataID].position;
+		EventDataLastPosition = TouchPosition();
 			
 		UpdateVirtualAxis(delta);
 	}

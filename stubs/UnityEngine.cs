@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine: only the members that src/ and example/ call;
-// the host sets the touches and the screen.
+// A plain stand-in for the Unity engine: only the members that the code calls.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +10,7 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero => new Vector2();
+		public static Vector2 zero => default;
 		public float magnitude => MathF.Sqrt(x * x + y * y);
 		public Vector2 normalized => this * (1f / magnitude);
 		public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
@@ -25,8 +24,8 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 	}
 
-	public struct Touch { public Vector2 position; }
-	public static class Input { public static Touch[] touches; }
+	public struct Touch { public Vector2 position; public int fingerId; }
+	public static class Input { public static Touch[] touches; public static Vector3 mousePosition; }
 	public static class Screen { public static int width = 800, height = 600; }
 
 	public class Component

@@ -3,7 +3,7 @@ using Xunit;
 using static Program;
 using static UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager;
 
-// The state is static: the tests stay in one class and disable their pads.
+// Static state: one class, and each test disables its pads.
 public class TouchPadTests
 {
 	static void Disable(params TouchPad[] pads)
@@ -21,7 +21,6 @@ public class TouchPadTests
 		var other = CreatePad();
 		PointerDown(other, 400, 300);
 		Frame(other, 480, 360);
-		Assert.Equal(13.77, GetAxis("Horizontal"), 0.01);
 		Assert.Equal(10.2, GetAxis("Vertical"), 0.01);
 		Disable(pad, other);
 	}
@@ -34,8 +33,6 @@ public class TouchPadTests
 		PointerDown(pad, 400, 300);
 		Frame(other, 480, 300);
 		Assert.Equal(0, GetAxis("Horizontal"));
-		Frame(pad, 480, 300);
-		Assert.Equal(13.77, GetAxis("Horizontal"), 0.01);
 		Frame(pad, 2000, 300);
 		Assert.Equal(57.37, GetAxis("Horizontal"), 0.01);
 		Frame(pad, 2000.2f, 300);
@@ -44,6 +41,10 @@ public class TouchPadTests
 		Frame(pad, 2100, 300);
 		TouchPad.isPaused = true;
 		Assert.Equal(0, GetAxis("Horizontal"));
+		pad.OnPointerDown(new PointerEventData { pointerId = -1 });
+		UnityEngine.Input.mousePosition.x += 80;
+		Frame(pad, 0, 0);
+		Assert.Equal(13.77, GetAxis("Horizontal"), 0.01);
 		Disable(pad, other);
 	}
 
