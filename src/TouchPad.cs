@@ -118,7 +118,7 @@ public class TouchPad : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
 		// Dead zone; it drops per-frame moves under about 0.0003 of the screen.
 		if(delta.magnitude<0.002f)
 		{
-			delta = (Vector2)(new Vector3(0f,0f,0f));
+			delta = Vector2.zero;
 		}
 
 		delta *= 17f;
