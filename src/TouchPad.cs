@@ -92,8 +92,7 @@ public class TouchPad : MonoBehaviour, IPointerDownHandler, IPointerUpHandler {
 		}
 		if(DraggedIdSwipeObject!=gameObject.GetInstanceID())return;
 
-		Vector2 delta = EventDataLastPosition;
-		delta = TouchPosition() - EventDataLastPosition;
+		Vector2 delta = TouchPosition() - EventDataLastPosition;
 		// Dividing by the screen size makes the delta a fraction of the screen, independent of
 		// resolution.
 		delta.x /= Screen.width;
