@@ -20,7 +20,7 @@ namespace UnityEngine
 
 	public struct Vector3
 	{
-		public float x, y, z;
+		public float x, y;
 	}
 
 	public struct Touch { public Vector2 position; public int fingerId; }
